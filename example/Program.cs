@@ -86,7 +86,7 @@ public static class Program
                     Named(words[1]).SendMessage(words[2]);
                     break;
                 case "show":
-                    Show(Object.FindObjectsOfType<GameObject>(true).Last(g => g.name == words[1]));
+                    Show(Object.FindObjectsOfType<GameObject>(true).LastOrDefault(g => g.name == words[1]) ?? throw new ArgumentException("no object named " + words[1]));
                     break;
                 default:
                     throw new ArgumentException("unknown command");
@@ -195,6 +195,8 @@ public static class Program
         StartRun run = new GameObject("StartRun").AddComponent<StartRun>();
         run.gameObject.AddComponent<AudioSource>();
         run.gameOverScene = "GameOverHR";
+        run.scoreKeeper = With<ScoreKeepHR>("ScoreKeeper");
+        run.scoreKeeper.SetActive(false);
 
         GameObject ship = new GameObject("Ship");
         HikariMov mov = ship.AddComponent<HikariMov>();

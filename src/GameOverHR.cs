@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Asteroid: ends the run when it touches the ship. A hit from the first laser found this frame
-/// counts it, plays a sound and removes it.
+/// Asteroid: ends the run when it touches the ship. A hit from any laser found last frame counts
+/// it, plays a sound and removes it.
 /// </summary>
 public class GameOverHR : MonoBehaviour
 {
@@ -61,7 +61,7 @@ public class GameOverHR : MonoBehaviour
             hikari.GetComponent<HikariMov>().isDead = true;
         }
 
-        if(coli.gameObject == bullet[0])
+        if(System.Array.IndexOf(bullet, coli.gameObject) >= 0)
         {
             Blackboard.asteroidsDestroyed += 1;
             PlayerPrefs.SetInt("AsteroidsDestroyed", Blackboard.asteroidsDestroyed);

@@ -31,6 +31,7 @@ public class StartRun : MonoBehaviour
     public float Coins;
     public Text coinsTxt;
     public GameObject keeps;
+    public GameObject scoreKeeper;
     bool gameBegan;
     AudioSource aud;
     
@@ -58,6 +59,7 @@ public class StartRun : MonoBehaviour
         // Removes the ScoreKeepHR kept alive from the previous run's game-over scene.
         keeps = GameObject.Find("ScoreKeeper(Clone)");
         Destroy(keeps);
+        Instantiate(scoreKeeper);
 
         // Starting forward speed, the same as the first distance band.
         hikari.GetComponent<HikariMov>().hspeed = 1.5f;

@@ -9,6 +9,12 @@ using UnityEngine;
 static class Play
 {
     static StringWriter output;
+    static StringWriter errors;
+
+    /// <summary>
+    /// What was logged as an error since the launch.
+    /// </summary>
+    public static string Errors => errors.ToString();
 
     /// <summary>
     /// A fresh launch over saved values such as "Coins=2000 ShipModel=3", then the commands.
@@ -24,7 +30,7 @@ static class Play
         }
         output = new StringWriter();
         Console.SetOut(output);
-        Console.SetError(new StringWriter());
+        Console.SetError(errors = new StringWriter());
         Program.Launch();
         return Run(commands);
     }

@@ -28,7 +28,6 @@ namespace GooglePlayGames
 
         public static PlayGamesPlatform Activate()
         {
-            Instance ??= new PlayGamesPlatform();
             Social.Active = Instance;
             return Instance;
         }
