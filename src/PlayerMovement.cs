@@ -113,8 +113,12 @@ public class PlayerMovement : MonoBehaviour
                 anim.SetFloat("VSpeed", 0.001f);
             }
 
-            // Speed returns to 1.25 every frame this block runs.
-            speed = 1.25f;
+            // Speed returns to 1.25 every frame this block runs, except during an attack, which
+            // holds it at 0 until EndAttack.
+            if (!combat.attacked)
+            {
+                speed = 1.25f;
+            }
 
             if (h == 0 && v == 0)
             {

@@ -20,16 +20,16 @@ public class ShootBullet : MonoBehaviour
     void Start()
     {
         // Starting energy is also the cap and the slider maximum: 40, 40, 80, 60 and 20 for models
-        // 0 to 4.
+        // 0 to 4. The cosmetic models 5 to 8 and 9 to 10 take the values of ships 1 and 2.
         if (Blackboard.shipModel == 0)
         {
             energy = 40;
         }
-        if (Blackboard.shipModel == 1)
+        if (Blackboard.shipModel == 1 || (Blackboard.shipModel >= 5 && Blackboard.shipModel <= 8))
         {
             energy = 40;
         }
-        if (Blackboard.shipModel == 2)
+        if (Blackboard.shipModel == 2 || Blackboard.shipModel == 9 || Blackboard.shipModel == 10)
         {
             energy = 80;
         }
@@ -58,11 +58,11 @@ public class ShootBullet : MonoBehaviour
         {
             energy = 40;
         }
-        if (Blackboard.shipModel == 1 && energy >= 40)
+        if ((Blackboard.shipModel == 1 || (Blackboard.shipModel >= 5 && Blackboard.shipModel <= 8)) && energy >= 40)
         {
             energy = 40;
         }
-        if (Blackboard.shipModel == 2 && energy >= 80)
+        if ((Blackboard.shipModel == 2 || Blackboard.shipModel == 9 || Blackboard.shipModel == 10) && energy >= 80)
         {
             energy = 80;
         }

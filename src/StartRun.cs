@@ -112,7 +112,7 @@ public class StartRun : MonoBehaviour
     /// <summary>
     /// Counts frames, not seconds. Every 250 m band adds 0.25 to hspeed and needs 2 fewer frames
     /// per 10 m, from 60 frames at 1.5 down to 22 frames at 6.25. At 60 fps the first band runs at
-    /// 10 m per second. From 5000 m no band matches: hspeed stays 6.25 and Score stops growing.
+    /// 10 m per second. The last band, from 4750 m, has no end: hspeed stays 6.25.
     /// </summary>
     void CountDistance()
     {
@@ -299,7 +299,7 @@ public class StartRun : MonoBehaviour
                     cont = 0;
                 }
             }
-            if (Score >= 4750 && Score < 5000)
+            if (Score >= 4750)
             {
                 hikari.GetComponent<HikariMov>().hspeed = 6.25f;
                 if (cont == 22)

@@ -3,16 +3,17 @@ using UnityEngine;
 public static class Vibration
 {
 	//Android
-	public static AndroidJavaClass unityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+	public static AndroidJavaClass unityPlayer = isAndroid () ? new AndroidJavaClass ("com.unity3d.player.UnityPlayer") : null;
 	/// <summary>
 	/// Static fields initialise in text order, and each of these uses the one above it.
 	/// </summary>
-	public static AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-	public static AndroidJavaObject vibrator = currentActivity.Call<AndroidJavaObject>("getSystemService","vibrator");
+	public static AndroidJavaObject currentActivity = unityPlayer?.GetStatic<AndroidJavaObject>("currentActivity");
+	public static AndroidJavaObject vibrator = currentActivity?.Call<AndroidJavaObject>("getSystemService","vibrator");
 	
 	public static void Vibrate() {
+		// Android's vibrator needs a length; this is the game's usual 50 ms buzz.
 		if (isAndroid ())
-			vibrator.Call ("vibrate");
+			vibrator.Call ("vibrate", 50L);
 		else
 			Handheld.Vibrate ();
 	}
@@ -35,7 +36,7 @@ public static class Vibration
 	}
 
 	public static bool HasVibrator() {
-		return isAndroid ();
+		return isAndroid () && vibrator.Call<bool> ("hasVibrator");
 	}
 	
 	public static void Cancel() {
@@ -44,10 +45,13 @@ public static class Vibration
 	}
 	
 	/// <summary>
-	/// This always returns true, so every method goes to the Android vibrator and Handheld.Vibrate
-	/// is never reached.
+	/// True in an Android build; elsewhere the vibrate calls fall back to Handheld.Vibrate.
 	/// </summary>
 	private static bool isAndroid() {
+#if UNITY_ANDROID && !UNITY_EDITOR
 		return true;
+#else
+		return false;
+#endif
 	}
 }

@@ -16,7 +16,7 @@ public class DeviceTests
         Vibration.VibrateP(new long[] { 100, 200 }, -1);
         Vibration.Cancel();
         Assert.True(Vibration.HasVibrator());
-        Assert.Equal(new[] { "android: vibrator.vibrate()", "android: vibrator.vibrate(50)",
+        Assert.Equal(new[] { "android: vibrator.vibrate(50)", "android: vibrator.vibrate(50)",
             "android: vibrator.vibrate([100, 200], -1)", "android: vibrator.cancel()", "" },
             output.ToString().Split(Environment.NewLine));
     }

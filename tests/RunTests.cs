@@ -45,6 +45,10 @@ public class RunTests
         Assert.Equal(250, Run.Score);
         Play.Run("frames 1");
         Assert.Equal(260, Run.Score);
+        Run.Score = 5000;
+        Play.Run("frames 22");
+        Assert.Equal(5010, Run.Score);
+        Assert.Equal(6.25f, Ship.hspeed);
     }
 
     [Fact]
@@ -86,6 +90,9 @@ public class RunTests
         Assert.Equal(12.5f, Gun.energy, 3);
         Play.Run("frames 700");
         Assert.Equal(40, Gun.energy);
+        Begin("ShipModel=5", "frames 1", "tap Shoot");
+        Assert.Equal(30, Gun.energy);
+        Assert.Equal(40, Play.Get<Slider>("slider").maxValue);
     }
 
     [Fact]

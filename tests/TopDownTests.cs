@@ -66,6 +66,8 @@ public class TopDownTests
         Play.Launch("", "load TopDown", "tap Attack", "tap MoveH 1");
         Assert.Equal(Vector2.zero, Velocity);
         Assert.Equal(true, Parameter("AttackedStill"));
+        Play.Run("stick 1 0", "frames 2");
+        Assert.Equal(Vector2.zero, Velocity);
         Play.Run("tap EndAttack", "tap MoveH 1");
         Assert.Equal(new Vector2(1.25f, 0), Velocity);
         Assert.Equal(false, Parameter("AttackedStill"));

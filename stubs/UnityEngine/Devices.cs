@@ -54,7 +54,12 @@ namespace UnityEngine
 
         public T GetStatic<T>(string fieldName) => (T)(object)new AndroidJavaObject(fieldName);
 
-        public T Call<T>(string methodName, params object[] args) => (T)(object)new AndroidJavaObject(args.Length > 0 ? args[0].ToString() : methodName);
+        /// <summary>
+        /// A bool call asks the phone, which has a vibrator; any other returns a Java object.
+        /// </summary>
+        public T Call<T>(string methodName, params object[] args) => typeof(T) == typeof(bool)
+            ? (T)(object)true
+            : (T)(object)new AndroidJavaObject(args.Length > 0 ? args[0].ToString() : methodName);
 
         public void Call(string methodName, params object[] args)
         {
