@@ -14,7 +14,7 @@ public class LeaderboardsUI : MonoBehaviour
         // Initialize before Activate so Social calls route to the configured Play Games instance.
         PlayGamesPlatform.InitializeInstance(config);
         PlayGamesPlatform.Activate();
-        (Social.localUser).Authenticate((success) =>
+        Social.localUser.Authenticate((success) =>
         {
             if (success)
             {
