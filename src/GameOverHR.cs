@@ -37,7 +37,7 @@ public class GameOverHR : MonoBehaviour
 
     private void OnCollisionEnter2D(Collision2D coli)
     {
-        if (coli.gameObject == hikari.gameObject)
+        if (coli.gameObject == hikari)
         {
             // The crash sound comes from the ship's own roll, not this asteroid's.
             if(hikari.GetComponent<HikariMov>().randomAudio >= 0 && hikari.GetComponent<HikariMov>().randomAudio < 1)

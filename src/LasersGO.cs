@@ -23,7 +23,7 @@ public class LasersGO : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D coli)
     {
         // Same death sequence as GameOverHR; a change to one needs the same change in the other.
-        if (coli.gameObject == hikari.gameObject)
+        if (coli.gameObject == hikari)
         {
             if(hikari.GetComponent<HikariMov>().randomAudio >= 0 && hikari.GetComponent<HikariMov>().randomAudio < 1)
             {
