@@ -78,8 +78,8 @@ public class StartRun : MonoBehaviour
             CountDistance();
         }
 
-        scoreTxt.text = string.Empty + Score + "m";
-        coinsTxt.text = string.Empty + Coins;
+        scoreTxt.text = Score + "m";
+        coinsTxt.text = Coins.ToString();
 
         // isDead stays true, so a new coroutine starts every frame until the game-over scene
         // loads, 0.5 s after death.
